@@ -75,7 +75,7 @@ public static class Program
         Transform t = g.transform;
         string line = $"{g.name}: position {t.position} angles {t.eulerAngles} scale {t.localScale} parent {(t.parent ? t.parent.name : "none")}";
         foreach (Component c in g.GetComponents<Component>()) {
-            if (c is Behaviour b) line += $", {c.GetType().Name} {(b.enabled ? "on" : "off")}" + (c is Animation a ? $" playing {a.playing}" : "");
+            if (c is Behaviour b) line += $", {c.GetType().Name} {(b.enabled ? "on" : "off")}" + (c is Animation a ? $" playing {a.playing ?? "none"}" : "");
             if (c is Renderer r) line += $", {c.GetType().Name} {(r.enabled ? "on" : "off")} {r.material}";
         }
         Engine.Out.WriteLine(line);
