@@ -13,6 +13,8 @@ public static class Scenes
         ["escena02"] = Level,
         ["escena03b"] = Level,
         ["escena04"] = Level,
+        ["escena03finish"] = Finale,
+        ["personalizacion"] = Customisation,
     };
 
     static void Menu() {
@@ -96,6 +98,24 @@ public static class Scenes
         Area("lvl3", 220);
         Area("lvl3b", 230);
         Area("lvl4", 240);
+    }
+
+    static void Finale() {
+        Placeholders(Thing("GranFinale").AddComponent<GranFinale>(), "miGUI", "img", "img1", "img2", "img3");
+        Clips(Thing("corredor"), "correr").gameObject.AddComponent<MonoFinale>();
+    }
+
+    /// <summary>The start's name for the customisation screen, which no line of the game loads.</summary>
+    static void Customisation() {
+        GameObject figure = Thing("personaje");
+        Clips(figure, "idle");
+        Personalizacion script = figure.AddComponent<Personalizacion>();
+        script.casco = Thing("casco").AddComponent<MeshRenderer>();
+        script.cascovikingo = Thing("cascovikingo").AddComponent<MeshRenderer>();
+        script.cresta = Thing("cresta").AddComponent<MeshRenderer>();
+        script.cabeza = Thing("cabeza").transform;
+        script.cuerpo = Thing("cuerpo").AddComponent<SkinnedMeshRenderer>();
+        Placeholders(script, "img", "img1", "img2");
     }
 
     static GameObject Enemy(int number, bool inScene, Transform turn1, Transform turn2) {

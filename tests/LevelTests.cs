@@ -109,7 +109,7 @@ public class LevelTests
         Assert.Contains("destroyed lvl2\nlevel escena02 loaded\n", played);
         Assert.Contains("destroyed lvl3b\nlevel escena03b loaded\n", played);
         Assert.Contains("destroyed lvl4\nlevel escena04 loaded\n", played);
-        Assert.Contains("destroyed lvl3\nlevel escena03finish ", played);
+        Assert.Contains("destroyed lvl3\nlevel escena03finish loaded\n", played);
     }
 
     [Fact]
