@@ -21,7 +21,7 @@ public class GeneralVar : MonoBehaviour
     DontDestroyOnLoad(this);
   }
 
-     public void OnAplicationQuit() {
+     public void OnApplicationQuit() {
         PlayerPrefs.SetInt("vida", vida);
         PlayerPrefs.SetInt("monedas", monedas);
     }
