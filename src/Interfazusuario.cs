@@ -47,9 +47,9 @@ public class Interfazusuario : MonoBehaviour {
 		Time.timeScale = 1;;
 		}
 		
-		// Leaving for the menu does not reset timeScale here.
 		if (GUI.Button (new Rect (Screen.width/2-150,Screen.height/2-(-115),150,40), img)){
 			Application.LoadLevel("escena00menu");
+			Time.timeScale = 1;
 		}
 		
 		}

@@ -178,4 +178,11 @@ public class LevelTests
         Assert.Contains("player: position (0.00, 0.00, 0.90)", played);
         Assert.EndsWith("level escena00menu loaded\nquit\n", played);
     }
+
+    [Fact]
+    public void AfterPauseMenuAndPlayThePlayerMovesAgain() {
+        string played = Play("key Escape\nframes 1\nclick 400 510\nframes 1\nclick 580 430\nframes 11\naxis Horizontal 1\nframes 10\nshow player\n");
+        Assert.Contains("level escena00menu loaded\nsound snd1 on MenuPrinc\nlevel escena01 loaded\n", played);
+        Assert.Contains("player: position (0.00, 0.00, 3.00)", played);
+    }
 }
