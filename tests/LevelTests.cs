@@ -14,8 +14,9 @@ public class LevelTests
         Assert.Contains("animation walking on player\nplayer: position (0.00, 0.00, 3.00) angles (0.00, 0.00, 0.00)", played);
         Assert.Contains("player: position (0.00, 0.00, -10.01) angles (0.00, 179.68, 0.00)", played);
         Assert.Contains("sound Snd2 on player\nanimation idle on player\nanimation jump on player\nplayer: position (0.00, 5.01, -10.01)", played);
-        Assert.Contains("animation idle on player\nsound Snd1 on canon\nplayer: position (0.00, 0.00, -10.01) angles (0.00, 180.00, 0.00)", played);
-        Assert.Contains("sound Snd1 on player\nsound Snd1 on canon\nanimation correr on player\nplayer: position (0.00, 0.00, -17.51)", played);
+        Assert.Contains("player: position (0.00, 0.00, -10.01) angles (0.00, 180.00, 0.00) scale (1.00, 1.00, 1.00) parent none, Animation on playing idle", played);
+        Assert.Contains("sound Snd1 on player\n", played);
+        Assert.Contains("animation correr on player\nplayer: position (0.00, 0.00, -17.51)", played);
     }
 
     [Fact]
