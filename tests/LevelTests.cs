@@ -6,6 +6,13 @@ public class LevelTests
     // The player's Start waits for its clip, 0.1 s, before it sets the cameras and the first checkpoint.
     static string Play(string commands) => Game.Play("escena01", "frames 10\n" + commands);
 
+    /// <summary>Starts at the menu with these saved values and plays escena01 from its play button.</summary>
+    static string PlayFromMenu(string savedValues, string commands) {
+        string saved = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(saved, savedValues);
+        return Game.Play("escena00menu", "frames 1\nclick 580 430\nframes 11\n" + commands, saved);
+    }
+
     [Fact]
     public void PlayerWalksTurnsJumpsFallsAndRuns() {
         string played = Play("axis Horizontal 1\nframes 10\nshow player\naxis Horizontal -1\nframes 60\nshow player\n"
@@ -61,9 +68,7 @@ public class LevelTests
 
     [Fact]
     public void HundredDiamondsGiveALife() {
-        string saved = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(saved, "vida 3\nmonedas 98\n");
-        string played = Game.Play("escena00menu", "frames 1\nclick 580 430\nframes 11\nenter player moneda1\nenter player moneda2\nframes 2\nscreen\n", saved);
+        string played = PlayFromMenu("vida 3\nmonedas 98\n", "enter player moneda1\nenter player moneda2\nframes 2\nscreen\n");
         Assert.Contains("Vida: 4\nlabel (55, 40, 100, 20) Diamantes: 0", played);
     }
 
@@ -87,9 +92,7 @@ public class LevelTests
 
     [Fact]
     public void WithNoLifeLeftRestartLoadsTheFirstLevelWithTwoLives() {
-        string saved = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(saved, "vida 0\n");
-        string played = Game.Play("escena00menu", "frames 1\nclick 580 430\nframes 11\nenter player Vacio\nframes 1\nscreen\nclick 420 460\nframes 1\nframes 1\nscreen\n", saved);
+        string played = PlayFromMenu("vida 0\n", "enter player Vacio\nframes 1\nscreen\nclick 420 460\nframes 1\nframes 1\nscreen\n");
         Assert.Contains("button (349, 444, 150, 40) img3\nbutton (532, 444, 150, 40) img2\n", played);
         Assert.DoesNotContain("img1", played.Substring(played.IndexOf("box (412")));
         Assert.Contains("level escena01 loaded", played.Substring(played.IndexOf("img3")));
@@ -98,10 +101,7 @@ public class LevelTests
 
     [Fact]
     public void WithNoLifeLeftTheMenuButtonGoesBackToTheMenu() {
-        string saved = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(saved, "vida 0\n");
-        Assert.EndsWith("level escena00menu loaded\nquit\n",
-            Game.Play("escena00menu", "frames 1\nclick 580 430\nframes 11\nenter player Vacio\nframes 1\nclick 600 460\nframes 1\n", saved));
+        Assert.EndsWith("level escena00menu loaded\nquit\n", PlayFromMenu("vida 0\n", "enter player Vacio\nframes 1\nclick 600 460\nframes 1\n"));
     }
 
     [Fact]
