@@ -98,14 +98,13 @@ public class Boss1 : MonoBehaviour
     public virtual void OnTriggerEnter(Collider otro) {
         if (otro.tag == "cuboT3") {
             Quaternion rotacion = transform.localRotation;
-            // Writes a raw quaternion component, not an angle in degrees.
-            rotacion.y = 0;
+            rotacion.eulerAngles = new Vector3(rotacion.eulerAngles.x, 0, rotacion.eulerAngles.z);
             transform.localRotation = rotacion;
         }
 
         if (otro.tag == "cuboT4") {
             Quaternion rotacion = transform.localRotation;
-            rotacion.y = 180;
+            rotacion.eulerAngles = new Vector3(rotacion.eulerAngles.x, 180, rotacion.eulerAngles.z);
             transform.localRotation = rotacion;
         }
     }

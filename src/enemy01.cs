@@ -70,15 +70,13 @@ public void OnTriggerEnter(Collider otro) {
 	if(otro.tag == "cuboT1") {
 		int rotacion2 = 0;
 		Quaternion rot2 = transform.localRotation;
-		// Writes the quaternion y component directly, not an angle, so 180 is not a 180-degree
-		// turn.
-		rot2.y = rotacion2;
+		rot2.eulerAngles = new Vector3(rot2.eulerAngles.x, rotacion2, rot2.eulerAngles.z);
 		transform.localRotation = rot2;
 	}
 	if(otro.tag == "cuboT2") {
 		int rotacion3 = 180;
 		Quaternion rot3 = transform.localRotation;
-		rot3.y = rotacion3;
+		rot3.eulerAngles = new Vector3(rot3.eulerAngles.x, rotacion3, rot3.eulerAngles.z);
 		transform.localRotation = rot3;
 	}
 }

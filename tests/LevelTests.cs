@@ -119,7 +119,7 @@ public class LevelTests
             + "hold Jump\nframes 1\nrelease Jump\nframes 5\nenter player enemigo1\nframes 1\nshow player\nenter player Vacio\nframes 2\nshow enemigo1(Clone)\n");
         Assert.Contains("animation camCuad on enemigo1", played);
         Assert.Contains("enemigo1: position (0.00, 0.00, 53.00) angles (0.00, 0.00, 0.00)", played);
-        Assert.Contains("enemigo1: position (0.00, 0.00, 53.00) angles (0.00, 179.36, 0.00)", played);
+        Assert.Contains("enemigo1: position (0.00, 0.00, 53.00) angles (-0.00, 180.00, 0.00)", played);
         Assert.Contains("sound Snd2 on player\nsound Snd1 on enemigo1\ndestroyed enemigo1\nplayer: position (0.00, 1.98, 0.00)", played);
         Assert.Contains("enemigo1(Clone): position (0.00, 0.00, 70.00)", played);
     }
@@ -128,7 +128,7 @@ public class LevelTests
     public void BossWalksPunchesAndTurns() {
         string played = Play("enter player Boss1a\nframes 2\nenter player Boss1b\nframes 1\nenter boss cuboT4\nshow boss\nframes 1\nenter boss cuboT3\nshow boss\n");
         Assert.Contains("animation CaminarBoss1 on boss\nanimation GolpearBoss1 on boss\n", played);
-        Assert.Contains("angles (0.00, 179.", played);
+        Assert.Contains("angles (-0.00, 180.00, 0.00)", played);
         Assert.Contains("animation CaminarBoss1 on boss\nboss: position", played);
         Assert.Contains("angles (0.00, 0.00, 0.00) scale (1.00, 1.00, 1.00) parent none, Animation on playing CaminarBoss1", played);
     }

@@ -71,11 +71,14 @@ namespace UnityEngine
             return new Quaternion(x * MathF.Sin(half), y * MathF.Sin(half), z * MathF.Sin(half), MathF.Cos(half));
         }
 
-        /// <summary>The angles that Euler turns by, each from 0 to 360 degrees.</summary>
-        public Vector3 eulerAngles => new Vector3(
-            Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
-            Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
-            Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+        /// <summary>The angles that Euler turns by, each from 0 to 360 degrees; setting them turns by Euler.</summary>
+        public Vector3 eulerAngles {
+            get => new Vector3(
+                Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+                Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+                Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+            set => this = Euler(value);
+        }
 
         static float Degrees(float radians) {
             float degrees = radians * 180 / MathF.PI;
