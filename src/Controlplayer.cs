@@ -441,34 +441,32 @@ public class Controlplayer : MonoBehaviour
     }
 
     public virtual void RespawnEnemigo1() {
-        // Runs only while the slot is empty; once set, this enemy never respawns again and
-        // enemigoAlive1 stays false.
         if (respawnM41 == null) {
             // All three respawns use the first object tagged "Respawn", so they share one spawn
             // point.
             respawnM41 = GameObject.FindWithTag("Respawn");
-            Instantiate(respawn1Prefab, respawnM41.transform.position, respawnM41.transform.rotation);
-            enemigoAlive1 = true;
-            Enemy01.destruir = false;
         }
+        Instantiate(respawn1Prefab, respawnM41.transform.position, respawnM41.transform.rotation);
+        enemigoAlive1 = true;
+        Enemy01.destruir = false;
     }
 
     public virtual void RespawnEnemigo2() {
         if (respawnM42 == null) {
             respawnM42 = GameObject.FindWithTag("Respawn");
-            Instantiate(respawn2Prefab, respawnM42.transform.position, respawnM42.transform.rotation);
-            enemigoAlive2 = true;
-            Enemy01.destruir = false;
         }
+        Instantiate(respawn2Prefab, respawnM42.transform.position, respawnM42.transform.rotation);
+        enemigoAlive2 = true;
+        Enemy01.destruir = false;
     }
 
     public virtual void RespawnEnemigo3() {
         if (respawnM43 == null) {
             respawnM43 = GameObject.FindWithTag("Respawn");
-            Instantiate(respawn3Prefab, respawnM43.transform.position, respawnM43.transform.rotation);
-            enemigoAlive3 = true;
-            Enemy01.destruir = false;
         }
+        Instantiate(respawn3Prefab, respawnM43.transform.position, respawnM43.transform.rotation);
+        enemigoAlive3 = true;
+        Enemy01.destruir = false;
     }
 
     public virtual void Main() {

@@ -480,29 +480,27 @@ public void Morir() {
 }
 
 public void RespawnEnemigo1(){
-	// A prefab field set in the inspector is never null, so the spawn then only runs if the field
-	// was left empty.
 	if(respawnM41==null) {
 		respawnM41 = GameObject.FindWithTag("Respawn");
-		Instantiate(respawn1Prefab, respawnM41.transform.position, respawnM41.transform.rotation);
-		enemigoAlive1=true;
-		Enemy01.destruir=false;
 	}
+	Instantiate(respawn1Prefab, respawnM41.transform.position, respawnM41.transform.rotation);
+	enemigoAlive1=true;
+	Enemy01.destruir=false;
 }
 public void RespawnEnemigo2(){
 	if(respawnM42==null) {
 		respawnM42 = GameObject.FindWithTag("Respawn");
-		Instantiate(respawn2Prefab, respawnM42.transform.position, respawnM42.transform.rotation);
-		enemigoAlive2=true;
-		Enemy01.destruir=false;
 	}
+	Instantiate(respawn2Prefab, respawnM42.transform.position, respawnM42.transform.rotation);
+	enemigoAlive2=true;
+	Enemy01.destruir=false;
 }
 public void RespawnEnemigo3(){
 	if(respawnM43==null) {
 		respawnM43 = GameObject.FindWithTag("Respawn");
-		Instantiate(respawn3Prefab, respawnM43.transform.position, respawnM43.transform.rotation);
-		enemigoAlive3=true;
-		Enemy01.destruir=false;
 	}
+	Instantiate(respawn3Prefab, respawnM43.transform.position, respawnM43.transform.rotation);
+	enemigoAlive3=true;
+	Enemy01.destruir=false;
 }
 }

@@ -116,12 +116,13 @@ public class LevelTests
     [Fact]
     public void EnemiesWalkTurnAreStompedAndComeBackAtRespawnWhileThePlayerIsDead() {
         string played = Play("show enemigo1\nenter enemigo1 cuboT2\nshow enemigo1\nenter enemigo1 cuboT1\nshow enemigo1\n"
-            + "hold Jump\nframes 1\nrelease Jump\nframes 5\nenter player enemigo1\nframes 1\nshow player\nenter player Vacio\nframes 2\nshow enemigo1(Clone)\n");
+            + "hold Jump\nframes 1\nrelease Jump\nframes 5\nenter player enemigo1\nframes 1\nshow player\nenter player Vacio\nframes 2\nshow enemigo1(Clone)\n"
+            + "click 500 460\nframes 2\nenter player enemigo1(Clone)\nframes 1\nenter player Vacio\nframes 2\nshow enemigo1(Clone)\n");
         Assert.Contains("animation camCuad on enemigo1", played);
         Assert.Contains("enemigo1: position (0.00, 0.00, 53.00) angles (0.00, 0.00, 0.00)", played);
         Assert.Contains("enemigo1: position (0.00, 0.00, 53.00) angles (-0.00, 180.00, 0.00)", played);
         Assert.Contains("sound Snd2 on player\nsound Snd1 on enemigo1\ndestroyed enemigo1\nplayer: position (0.00, 1.98, 0.00)", played);
-        Assert.Contains("enemigo1(Clone): position (0.00, 0.00, 70.00)", played);
+        Assert.Equal(2, played.Split("enemigo1(Clone): position (0.00, 0.00, 70.00)").Length - 1);
     }
 
     [Fact]
