@@ -155,16 +155,16 @@ public class Personalizacion : MonoBehaviour {
 		barraT = (int)GUI.HorizontalSlider(new Rect(820,200,150,30), barraT,0,3);
 		if (barraT==0){	
 		// Index 0 clears the texture, leaving only the slider colour.
-		cuerpo.materials[0].SetTexture("_MainColor",null);
+		cuerpo.materials[0].SetTexture("_MainTex",null);
 		}
 		if (barraT==1){
-		cuerpo.materials[0].SetTexture("_MainColor", img);
+		cuerpo.materials[0].SetTexture("_MainTex", img);
 		}
 		if (barraT==2){
-		cuerpo.materials[0].SetTexture("_MainColor", img1);
+		cuerpo.materials[0].SetTexture("_MainTex", img1);
 		}
 		if (barraT==3){
-		cuerpo.materials[0].SetTexture("_MainColor", img2);
+		cuerpo.materials[0].SetTexture("_MainTex", img2);
 		}
 		
 	}

@@ -33,9 +33,9 @@ public class ScreenTests
     [Fact]
     public void SlidersSizeTheHeadAndColourAndTextureTheBody() {
         Assert.Contains("cabeza: position (0.00, 0.00, 0.00) angles (0.00, 0.00, 0.00) scale (1.50, 1.50, 1.50)", Customise("110 290"));
-        Assert.Contains("SkinnedMeshRenderer on color RGBA(1.000, 0.498, 0.200, 1.000) _MainColor img\n", Customise("970 90, 895 130, 850 170, 870 210"));
-        Assert.Contains("_MainColor img1\n", Customise("920 210"));
-        Assert.Contains("_MainColor img2\n", Customise("970 210"));
-        Assert.Contains("_MainColor none\n", Customise("970 210, 820 210"));
+        Assert.Contains("SkinnedMeshRenderer on color RGBA(1.000, 0.498, 0.200, 1.000) _MainTex img\n", Customise("970 90, 895 130, 850 170, 870 210"));
+        Assert.Contains("_MainTex img1\n", Customise("920 210"));
+        Assert.Contains("_MainTex img2\n", Customise("970 210"));
+        Assert.Contains("_MainTex none\n", Customise("970 210, 820 210"));
     }
 }
