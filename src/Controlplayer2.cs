@@ -90,7 +90,7 @@ public IEnumerator Start() {
 public void Update() {
 
 	// Enemies stomped earlier come back only while the player is dead; each respawn sets its flag
-	// back to true, so this runs once per enemy.
+	// back to true, so each stomped enemy comes back once.
 	if(!playerAlive &&!enemigoAlive1)	RespawnEnemigo1();
 	if(!playerAlive &&!enemigoAlive2)	RespawnEnemigo2();
 	if(!playerAlive &&!enemigoAlive3)	RespawnEnemigo3();
