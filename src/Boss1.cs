@@ -69,10 +69,9 @@ public class Boss1 : MonoBehaviour
         if (mover == bc) Speed();
         if (!mover) speed = 5;
         if (destruir == bc) destruir = false;
-        CharacterController controller;
         // Pins x to 0 so the boss stays on the side-scrolling plane.
         transform.position = new Vector3(0, transform.position.y, transform.position.z);
-        controller = (CharacterController) GetComponent(typeof(CharacterController));
+        controller = GetComponent<CharacterController>();
         animation.CrossFade("idleBoss1");
         angulo = 180;
         // Set unconditionally each frame, so a false from the player script only lasts until the

@@ -129,7 +129,7 @@ public class Controlplayer : MonoBehaviour
         yield return new WaitForSeconds(audio.clip.length);
         cam.enabled = true;
         cam1.enabled = false;
-        controller = (CharacterController) GetComponent(typeof(CharacterController));
+        controller = GetComponent<CharacterController>();
         // The starting position becomes the first checkpoint.
         checkpoint.position = transform.position;
         animation["idle"].wrapMode = WrapMode.Loop;
@@ -159,7 +159,7 @@ public class Controlplayer : MonoBehaviour
             tiempo += Time.deltaTime;
             // Locks x to 0 to keep the player on the play plane.
             transform.position = new Vector3(0, transform.position.y, transform.position.z);
-            CharacterController controller = (CharacterController) GetComponent(typeof(CharacterController));
+            controller = GetComponent<CharacterController>();
             if (controller.isGrounded) {
                 // Abs makes both directions walk forward; facing comes from the rotation set by
                 // angulo.

@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine: objects, components and transforms, as the game's scripts use them.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -60,9 +59,7 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() where T : Component => (T) GetComponent(typeof(T));
-
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && c.alive);
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault(c => c.alive);
 
         public T[] GetComponents<T>() where T : Component => components.OfType<T>().Where(c => c.alive).ToArray();
 
@@ -86,8 +83,6 @@ namespace UnityEngine
         public bool CompareTag(string tag) => gameObject.tag == tag;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         internal virtual Component Copy() => (Component) MemberwiseClone();
     }
