@@ -51,24 +51,23 @@ public class Boss1 : MonoBehaviour
     }
 
     public virtual void Update() {
-        bool bc = true;
         // While action1 stays true the walk clip is restarted every frame, because nothing here
         // clears it.
-        if (action1 == bc) {
+        if (action1) {
             animation.CrossFade("CaminarBoss1");
             animation.Play("CaminarBoss1");
         }
 
-        if (action2 == bc) {
+        if (action2) {
             animation.CrossFade("GolpearBoss1");
             animation.Play("GolpearBoss1");
             // Cleared right after playing so the punch runs once per trigger contact.
             action2 = false;
         }
 
-        if (mover == bc) Speed();
+        if (mover) Speed();
         if (!mover) speed = 5;
-        if (destruir == bc) destruir = false;
+        if (destruir) destruir = false;
         // Pins x to 0 so the boss stays on the side-scrolling plane.
         transform.position = new Vector3(0, transform.position.y, transform.position.z);
         controller = GetComponent<CharacterController>();

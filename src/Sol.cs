@@ -12,14 +12,12 @@ public class Sol : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	bool comp=true;	
-	
-	if(luz==comp){
+	if(luz){
 		animation["Sol01"].wrapMode=WrapMode.Once;
 		animation.Play("Sol01");
 		luz=false;
 	}
-	if(luz2==comp){
+	if(luz2){
 		animation["Sol00"].wrapMode=WrapMode.Once;
 		animation.Play("Sol00");
 		luz2=false;

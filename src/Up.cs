@@ -13,8 +13,7 @@ public class Up : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		bool comp = true;
-		if (ascensoActivo == comp){
+		if (ascensoActivo){
 			if (player)
 			{
 			animation["ascenso"].wrapMode = WrapMode.ClampForever;
@@ -29,7 +28,7 @@ public class Up : MonoBehaviour {
 			ascensoActivo=false;
 		}
 		
-		if (ascensoDesactivo == comp){
+		if (ascensoDesactivo){
 			if (player)
 			{
 			animation["ascenso00"].wrapMode = WrapMode.Once;

@@ -13,14 +13,12 @@ public class skybox01 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	bool comp=true;	
-	
-	if(sky1==comp){
+	if(sky1){
 		animation["skyboxAnimBoss1"].wrapMode=WrapMode.Once;
 		animation.Play("skyboxAnimBoss1");
 		sky1=false;
 	}
-	if(sky2==comp){
+	if(sky2){
 		animation["skyboxAnimBoss0"].wrapMode=WrapMode.Once;
 		animation.Play("skyboxAnimBoss0");
 		sky2=false;
