@@ -166,9 +166,8 @@ public class Controlplayer : MonoBehaviour
                 moveDirection = new Vector3(0, 0, Mathf.Abs(Input.GetAxis("Horizontal")));
                 moveDirection = transform.TransformDirection(moveDirection);
                 moveDirection *= speed;
-                int i = 0;
                 Touch[] toques = Input.touches;
-                for (int total = toques.Length; i < total; i++) {
+                for (int i = 0; i < toques.Length; i++) {
                     // Any touch at all forces forward movement, overriding keyboard input.
                     moveDirection = new Vector3(0, 0, 1);
                     moveDirection = transform.TransformDirection(moveDirection);

@@ -426,25 +426,22 @@ public void OnTriggerEnter(Collider otro) {
 		// Tilts the player downhill only when entering while moving right; nivelar1 and nivelar2
 		// level the tilt again.
 		if(Input.GetAxis("Horizontal")>0){
-		float rotacion = .3f;
 		Quaternion rot = transform.localRotation;
 		// Writes the quaternion x component directly, not an angle in degrees.
-		rot.x = rotacion;
+		rot.x = .3f;
 		transform.localRotation = rot;
 		}
 	}
 	
 	if(otro.tag == "nivelar1") {
-		float rotacion2 = 0;
-		Quaternion rot2 = transform.localRotation;
-		rot2.x = rotacion2;
-		transform.localRotation = rot2;
+		Quaternion rot = transform.localRotation;
+		rot.x = 0;
+		transform.localRotation = rot;
 	}
 	if(otro.tag == "nivelar2") {
-		float rotacion3 = 0;
-		Quaternion rot3 = transform.localRotation;
-		rot3.x = rotacion3;
-		transform.localRotation = rot3;
+		Quaternion rot = transform.localRotation;
+		rot.x = 0;
+		transform.localRotation = rot;
 	}
 	
 	

@@ -68,16 +68,14 @@ angulo=180;
 public void OnTriggerEnter(Collider otro) {
 
 	if(otro.tag == "cuboT1") {
-		int rotacion2 = 0;
-		Quaternion rot2 = transform.localRotation;
-		rot2.eulerAngles = new Vector3(rot2.eulerAngles.x, rotacion2, rot2.eulerAngles.z);
-		transform.localRotation = rot2;
+		Quaternion rotacion = transform.localRotation;
+		rotacion.eulerAngles = new Vector3(rotacion.eulerAngles.x, 0, rotacion.eulerAngles.z);
+		transform.localRotation = rotacion;
 	}
 	if(otro.tag == "cuboT2") {
-		int rotacion3 = 180;
-		Quaternion rot3 = transform.localRotation;
-		rot3.eulerAngles = new Vector3(rot3.eulerAngles.x, rotacion3, rot3.eulerAngles.z);
-		transform.localRotation = rot3;
+		Quaternion rotacion = transform.localRotation;
+		rotacion.eulerAngles = new Vector3(rotacion.eulerAngles.x, 180, rotacion.eulerAngles.z);
+		transform.localRotation = rotacion;
 	}
 }
 
