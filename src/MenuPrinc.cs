@@ -27,7 +27,7 @@ public class MenuPrinc : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		foreach (Touch ua in Input.touches){	
+		foreach (Touch toque in Input.touches){	
 		if (Input.GetTouch(0).phase == TouchPhase.Began)
     	OnGUI();
 		}
