@@ -44,7 +44,7 @@ public class Interfazusuario : MonoBehaviour {
 		
 		if (GUI.Button (new Rect (Screen.width/2-0,Screen.height/2-(-115),150,40), img1)){
 		pausado= false;
-		Time.timeScale = 1;;
+		Time.timeScale = 1;
 		}
 		
 		if (GUI.Button (new Rect (Screen.width/2-150,Screen.height/2-(-115),150,40), img)){
